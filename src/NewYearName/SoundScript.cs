@@ -21,7 +21,9 @@ namespace NewYearName{
 		/// </summary>
 		private int[] Num;
 		void Awake () {
-
+			EffClone = new GameObject[Eff.Length,3];
+			Num = new int[Eff.Length];
+			SetEff();
 		}
 		void Start () {
 
