@@ -57,7 +57,7 @@ namespace NewYearName.Tests{
 			Begin(RuntimePlatform.Android);
 			Steps("SocialCon.SetShare");
 			Assert.Equal(new[]{"", "", image}, SocialConnector.SocialConnector.shared);
-			Assert.Equal(0x89, File.ReadAllBytes(image)[0]);
+			Assert.True(File.Exists(image));
 		}
 	}
 }

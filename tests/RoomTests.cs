@@ -19,7 +19,7 @@ namespace NewYearName.Tests{
 				Assert.True(Shown(ui + first));
 				Assert.False(Shown(ui + (first + 3)));
 			}
-			Assert.Empty(Host.FindObject("Room2").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf));
+			Assert.DoesNotContain(Host.FindObject("Room2").transform.Cast<Transform>(), t => t.gameObject.activeSelf);
 		}
 
 		[Fact]
