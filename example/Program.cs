@@ -17,7 +17,12 @@ Console.WriteLine("save: " + Application.persistentDataPath + "/PlayerPrefs.txt"
 Host.Start(args[first], platform);
 for(int i = first + 1; i < args.Length; i++){
 	Console.WriteLine("> " + args[i]);
-	Host.Step(args[i]);
+	try {
+		Host.Step(args[i]);
+	} catch(ArgumentException e){
+		Console.Error.WriteLine(args[i] + ": " + e.Message);
+		return 2;
+	}
 }
 Host.Print(Console.Out);
 return 0;
