@@ -142,13 +142,18 @@ namespace NewYearName{
 			}
 		}
 
+		static string NonZero(int[] values){
+			return string.Join(" ", values.Select((v, i) => i + "=" + v).Where((s, i) => values[i] != 0));
+		}
+
 		public static void Print(TextWriter w){
 			w.WriteLine("=== screen: " + Scene + " (time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s) ===");
 			GuiManager gui = Find<GuiManager>();
 			HashSet<GameObject> rooms = gui == null ? new HashSet<GameObject>() : new HashSet<GameObject>(gui.RoomObj.Concat(gui.RoomUIObj));
 			string[] hidden = {"Scripts", "Prefabs", "EffRoot", "EffPos", "CanvasCamera"};
-			w.WriteLine("on show: " + Names(PlayerLoop.Objects.Where(o => o.activeInHierarchy && !rooms.Contains(o) && !hidden.Contains(o.name)
-				&& (o.transform.parent == null || (o.transform.parent.parent == null && !rooms.Contains(o.transform.parent.gameObject) && !hidden.Contains(o.transform.parent.name))))));
+			Func<GameObject, bool> plain = o => !rooms.Contains(o) && !hidden.Contains(o.name);
+			w.WriteLine("on show: " + Names(PlayerLoop.Objects.Where(o => o.activeInHierarchy && plain(o)
+				&& (o.transform.parent == null || (o.transform.parent.parent == null && plain(o.transform.parent.gameObject))))));
 			foreach(GameObject go in PlayerLoop.Objects){
 				Text t = go.GetComponent<Text>();
 				if(t != null) w.WriteLine("text " + go.name + (go.activeInHierarchy ? "" : " (hidden)") + ": " + t.text.Replace("\n", "\\n"));
@@ -164,10 +169,10 @@ namespace NewYearName{
 			}
 			ChangeRoom change = Find<ChangeRoom>();
 			if(change != null && change.NazoFlag != null){
-				w.WriteLine("flags: " + string.Join(" ", change.NazoFlag.Select((v, i) => i + "=" + v).Where((s, i) => change.NazoFlag[i] != 0)));
+				w.WriteLine("flags: " + NonZero(change.NazoFlag));
 			}
 			ItemBox box = Find<ItemBox>();
-			if(box != null) w.WriteLine("items: " + string.Join(" ", box.ItemFlag.Select((v, i) => i + "=" + v).Where((s, i) => box.ItemFlag[i] != 0)));
+			if(box != null) w.WriteLine("items: " + NonZero(box.ItemFlag));
 			foreach(GameObject go in PlayerLoop.Objects){
 				ParticleSystem ps = go.GetComponent<ParticleSystem>();
 				if(ps != null && go.transform.parent != null && go.transform.parent.name == "EffRoot" && (ps.isPlaying || go.activeSelf)){

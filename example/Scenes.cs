@@ -3,7 +3,6 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Adfurikun;
-using NewYearName;
 using SocialConnector;
 
 namespace NewYearName{
