@@ -13,23 +13,26 @@ namespace UnityEngine{
 
 		private static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
-		private static string Get(string key){
-			if(loadedFrom != FilePath){
-				loadedFrom = FilePath;
-				values.Clear();
-				if(File.Exists(loadedFrom)){
-					foreach(string line in File.ReadAllLines(loadedFrom)){
-						int eq = line.IndexOf('=');
-						if(eq > 0) values[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
-					}
-				}
+		// Reads the file of the current data folder, once.
+		private static void Load(){
+			if(loadedFrom == FilePath) return;
+			loadedFrom = FilePath;
+			values.Clear();
+			if(!File.Exists(loadedFrom)) return;
+			foreach(string line in File.ReadAllLines(loadedFrom)){
+				int eq = line.IndexOf('=');
+				if(eq > 0) values[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
 			}
+		}
+
+		private static string Get(string key){
+			Load();
 			string v;
 			return values.TryGetValue(key, out v) ? v : null;
 		}
 
 		private static void Set(string key, string value){
-			Get(key);
+			Load();
 			values[key] = value;
 			List<string> lines = new List<string>();
 			foreach(KeyValuePair<string, string> kv in values) lines.Add(kv.Key + "=" + kv.Value);
@@ -55,7 +58,7 @@ namespace UnityEngine{
 		}
 
 		public static void DeleteAll(){
-			Get("");
+			Load();
 			values.Clear();
 			File.WriteAllText(loadedFrom, "");
 		}

@@ -48,8 +48,16 @@ namespace UnityEngine{
 			}
 		}
 
+		private static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+
+		// Looks each script's Awake, Start or Update up once.
 		private static void Call(MonoBehaviour b, string method){
-			MethodInfo m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+			string key = b.GetType().FullName + "." + method;
+			MethodInfo m;
+			if(!messages.TryGetValue(key, out m)){
+				m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+				messages[key] = m;
+			}
 			if(m != null) m.Invoke(b, null);
 		}
 
