@@ -16,8 +16,9 @@ namespace NewYearName{
 	/// clicks, taps and keys, and prints the screen.
 	/// </summary>
 	public static class Host {
-		// Simulated seconds run after each step: enough for typing and the scripts' coroutines.
-		public const float Stretch = 4f;
+		// Simulated seconds run after each step: by default enough for typing and the scripts' coroutines.
+		// The start's --step sets it.
+		public static float Stretch = 4f;
 		public static string Scene;
 		public static TextWriter Out = Console.Out;
 
@@ -115,8 +116,8 @@ namespace NewYearName{
 
 		static Component FindComponent(string type){
 			foreach(GameObject go in PlayerLoop.Objects){
-				Component c = go.GetComponent<MonoBehaviour>();
-				if(c != null && c.GetType().Name == type) return c;
+				Component c = go.GetComponents<Component>().FirstOrDefault(k => k.GetType().Name == type);
+				if(c != null) return c;
 			}
 			throw new ArgumentException("no component " + type);
 		}
@@ -132,8 +133,10 @@ namespace NewYearName{
 			return go ?? throw new ArgumentException("no object " + path);
 		}
 
+		// Names, with a UI object's anchored position and scale.
 		static string Names(IEnumerable<GameObject> objects){
-			return string.Join(" ", objects.Select(o => o.name));
+			return string.Join(" ", objects.Select(o => o.transform is RectTransform r
+				? o.name + "[at " + r.anchoredPosition + " scale " + r.localScale.x.ToString("0.##", CultureInfo.InvariantCulture) + "]" : o.name));
 		}
 
 		static IEnumerable<GameObject> ActiveChildren(GameObject go){
@@ -151,9 +154,9 @@ namespace NewYearName{
 			GuiManager gui = Find<GuiManager>();
 			HashSet<GameObject> rooms = gui == null ? new HashSet<GameObject>() : new HashSet<GameObject>(gui.RoomObj.Concat(gui.RoomUIObj));
 			string[] hidden = {"Scripts", "Prefabs", "EffRoot", "EffPos", "CanvasCamera"};
-			Func<GameObject, bool> plain = o => !rooms.Contains(o) && !hidden.Contains(o.name);
-			w.WriteLine("on show: " + Names(PlayerLoop.Objects.Where(o => o.activeInHierarchy && plain(o)
-				&& (o.transform.parent == null || (o.transform.parent.parent == null && plain(o.transform.parent.gameObject))))));
+			Func<Transform, bool> plain = null;
+			plain = t => t == null || (!rooms.Contains(t.gameObject) && !hidden.Contains(t.name) && plain(t.parent));
+			w.WriteLine("on show: " + Names(PlayerLoop.Objects.Where(o => o.activeInHierarchy && plain(o.transform))));
 			foreach(GameObject go in PlayerLoop.Objects){
 				Text t = go.GetComponent<Text>();
 				if(t != null) w.WriteLine("text " + go.name + (go.activeInHierarchy ? "" : " (hidden)") + ": " + t.text.Replace("\n", "\\n"));

@@ -1,16 +1,18 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using NewYearName;
 
-// dotnet run --project example -- [--platform Android|IPhonePlayer] SCENE STEP...
+// dotnet run --project example -- [--platform Android|IPhonePlayer] [--step SECONDS] SCENE STEP...
 int first = 0;
 RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-if(args.Length > 1 && args[0] == "--platform"){
-	platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[1]);
-	first = 2;
+for(; args.Length > first + 1 && args[first].StartsWith("--"); first += 2){
+	if(args[first] == "--platform") platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[first + 1]);
+	else if(args[first] == "--step") Host.Stretch = float.Parse(args[first + 1], CultureInfo.InvariantCulture);
+	else break;
 }
 if(args.Length <= first){
-	Console.Error.WriteLine("usage: [--platform Android|IPhonePlayer] game|title|inter [STEP...]");
+	Console.Error.WriteLine("usage: [--platform Android|IPhonePlayer] [--step SECONDS] game|title|inter [STEP...]");
 	return 2;
 }
 Console.WriteLine("save: " + Application.persistentDataPath + "/PlayerPrefs.txt");

@@ -156,20 +156,21 @@ namespace NewYearName{
 			HowToScript how = Add<HowToScript>("HowToScript", scripts);
 			how.StartMenuObj = Obj("StartMenu", null);
 			GameObject root = how.HowToRootObj = Obj("HowToRoot", null);
-			how.HowToText = new[]{ Label("HowToText0", root), Label("HowToText1", root) };
-			how.HowToTextJ = new[]{ "how-to page 1 (Japanese)", "how-to page 2 (Japanese)" };
-			how.HowToTextE = new[]{ "how-to page 1 (English)", "how-to page 2 (English)" };
 			how.PageText = Label("PageText", root);
 			how.LeftButtonObj = Obj("LeftButton", root);
 			how.RightButtonObj = Obj("RightButton", root);
-			how.BGImageObj = new[]{ Obj("BG0", root), Obj("BG1", root) };
-			how.YubiImageRoot = Obj("Yubi", root);
+			// Each page's pictures and text stand under its background, which the script shows.
+			GameObject[] pages = how.BGImageObj = new[]{ Obj("BG0", root), Obj("BG1", root) };
+			how.HowToText = new[]{ Label("HowToText0", pages[0]), Label("HowToText1", pages[1]) };
+			how.HowToTextJ = new[]{ "how-to page 1 (Japanese)", "how-to page 2 (Japanese)" };
+			how.HowToTextE = new[]{ "how-to page 1 (English)", "how-to page 2 (English)" };
+			how.YubiImageRoot = Obj("Yubi", pages[0]);
 			how.YubiImage = new[]{ Obj("Yubi0", how.YubiImageRoot), Obj("Yubi1", how.YubiImageRoot) };
-			how.YubiImageRoot1 = Obj("YubiB", root, true, typeof(RectTransform));
+			how.YubiImageRoot1 = Obj("YubiB", pages[1], true, typeof(RectTransform));
 			how.YubiImage1 = new[]{ Obj("YubiB0", how.YubiImageRoot1), Obj("YubiB1", how.YubiImageRoot1) };
-			how.KeyImageObj = Obj("KeyImage", root, true, typeof(RectTransform));
-			how.UseItemImageObj = Obj("UseItem", root);
-			how.UseDoorObj = Obj("UseDoor", root);
+			how.KeyImageObj = Obj("KeyImage", pages[1], true, typeof(RectTransform));
+			how.UseItemImageObj = Obj("UseItem", pages[1]);
+			how.UseDoorObj = Obj("UseDoor", pages[1]);
 			how.YubiPos = Marks("YubiPos", root, 4);
 			how.KeyPos = Marks("KeyPos", root, 3);
 		}

@@ -13,6 +13,7 @@ namespace Adfurikun{
 		public void SetLoad(){
 			loadCount++;
 			_readyNative = true;
+			disposed = false;
 		}
 
 		public void SetSet(int a, int b){

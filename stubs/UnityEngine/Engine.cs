@@ -67,7 +67,7 @@ namespace UnityEngine{
 	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
 	public static class Application {
-		private static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "NewYearName");
+		private static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "NewYearName");
 		// Set by the host; a desktop value by default.
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		// The last address OpenURL was asked to open; nothing is opened.
@@ -112,6 +112,7 @@ namespace UnityEngine{
 	public struct Vector2 {
 		public float x, y;
 		public Vector2(float x, float y){ this.x = x; this.y = y; }
+		public override string ToString(){ return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", x, y); }
 	}
 
 	public struct Vector3 {

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine{
 	public class Object {
@@ -46,6 +47,10 @@ namespace UnityEngine{
 				if(c is T t) return t;
 			}
 			return null;
+		}
+
+		public T[] GetComponents<T>() where T : Component {
+			return components.OfType<T>().ToArray();
 		}
 
 		public T AddComponent<T>() where T : Component, new() {
