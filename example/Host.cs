@@ -154,9 +154,8 @@ namespace NewYearName{
 			GuiManager gui = Find<GuiManager>();
 			HashSet<GameObject> rooms = gui == null ? new HashSet<GameObject>() : new HashSet<GameObject>(gui.RoomObj.Concat(gui.RoomUIObj));
 			string[] hidden = {"Scripts", "Prefabs", "EffRoot", "EffPos", "CanvasCamera"};
-			Func<Transform, bool> plain = null;
-			plain = t => t == null || (!rooms.Contains(t.gameObject) && !hidden.Contains(t.name) && plain(t.parent));
-			w.WriteLine("on show: " + Names(PlayerLoop.Objects.Where(o => o.activeInHierarchy && plain(o.transform))));
+			bool Plain(Transform t){ return t == null || (!rooms.Contains(t.gameObject) && !hidden.Contains(t.name) && Plain(t.parent)); }
+			w.WriteLine("on show: " + Names(PlayerLoop.Objects.Where(o => o.activeInHierarchy && Plain(o.transform))));
 			foreach(GameObject go in PlayerLoop.Objects){
 				Text t = go.GetComponent<Text>();
 				if(t != null) w.WriteLine("text " + go.name + (go.activeInHierarchy ? "" : " (hidden)") + ": " + t.text.Replace("\n", "\\n"));

@@ -67,15 +67,20 @@ namespace UnityEngine{
 	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
 	public static class Application {
-		private static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "NewYearName");
+		private static string dataPath;
 		// Set by the host; a desktop value by default.
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		// The last address OpenURL was asked to open; nothing is opened.
 		public static string openedURL;
 
+		// Created when it is set, not on every read.
 		public static string persistentDataPath {
-			get { Directory.CreateDirectory(dataPath); return dataPath; }
-			set { dataPath = value; }
+			get { return dataPath; }
+			set { Directory.CreateDirectory(value); dataPath = value; }
+		}
+
+		static Application(){
+			persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "NewYearName");
 		}
 
 		public static void OpenURL(string url){
