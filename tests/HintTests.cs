@@ -64,6 +64,7 @@ namespace NewYearName.Tests{
 			Steps("HintScript.PushHintButton");
 			Assert.Equal(-1, Hint.HintLevel);
 			Assert.False(Shown("HintPanel"));
+			Assert.True(Gui.isTapStart);
 		}
 
 		[Fact]

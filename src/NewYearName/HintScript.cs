@@ -268,10 +268,10 @@ public class HintScript : MonoBehaviour {
 	public void OpenHint(){
 		SetHintLevel();
 		HintPanel.SetActive(true);	//ヒントパネル開く
-		// With no stage found the panel is shut again right after opening, so SetHintPanelText
-		// never indexes HintPanelText with -1.
+		// With no stage found the panel is closed again right after opening, so SetHintPanelText
+		// never indexes HintPanelText with -1 and the hint button is re-enabled.
 		if(HintLevel==-1){
-			HintPanel.SetActive(false);
+			CloaseHint();
 		}else{
 			SetHintPanelText();
 		}
