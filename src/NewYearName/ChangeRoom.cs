@@ -1353,7 +1353,7 @@ namespace NewYearName
             LinkGuiManager.RoomObj[56].transform.Find("G").gameObject.SetActive(true);
 
             LinkGuiManager.RoomUIObj[56].transform.Find("61").gameObject.SetActive(true);
-            // Clears 77 and 78 and marks 79. Only the writes in 1257-1259 persist these values.
+            // Clears 77 and 78 and marks 79. Only the PlayerPrefsSetInt calls below persist them.
             NazoFlag[77] = 0;
             NazoFlag[78] = 0;
             NazoFlag[79] = 1;
@@ -1448,7 +1448,7 @@ namespace NewYearName
             LinkGuiManager.isMove = true;
         }
 
-        void ChechHouseki()
+        void CheckHouseki()
         {
             if (LinkGuiManager.RoomObj[50].transform.Find("C").gameObject.activeSelf == true
                 && LinkGuiManager.RoomObj[50].transform.Find("D").gameObject.activeSelf == true

@@ -1163,8 +1163,8 @@ public class PuzzleScript : MonoBehaviour
 	//SE処理
 	public void PushPuzzleButtonSound()
 	{
-		// The first argument to PlaySound picks the clip and the second looks like the volume. The
-		// sound helpers further down use the same pattern, and one of them passes 0.5f.
+		// The first argument to PlaySound picks the clip and the second is the volume, as in the
+		// sound helpers further down.
 		LinkSoundScript.PlaySound(24, 1);
 	}
 

@@ -53,11 +53,11 @@ namespace NewYearName{
 			// A scale of 0 or less keeps the clone's current scale; a positive one sets all three
 			// axes.
 			if(scale > 0){
-				Vector3 Scale = EffClone[a, Num[a]].gameObject.transform.localScale;
+				Vector3 Scale = EffClone[a, Num[a]].transform.localScale;
 				Scale.x = scale;
 				Scale.y = scale;
 				Scale.z = scale;
-				EffClone[a, Num[a]].gameObject.transform.localScale = Scale;
+				EffClone[a, Num[a]].transform.localScale = Scale;
 			}
 			EffClone[a,Num[a]].GetComponent<ParticleSystem>().Play();
 			// A tim of 0 or less leaves the clone active after it plays.
@@ -88,7 +88,7 @@ namespace NewYearName{
 		private void SetEff(){
 			for(int i = 0; i < EffClone.GetLength(0); i++){
 				for(int j = 0; j < EffClone.GetLength(1); j++){
-					EffClone[i,j] = Instantiate(Eff[i]) as GameObject;
+					EffClone[i,j] = Instantiate(Eff[i]);
 					EffClone[i,j].transform.parent = EffObj.transform;
 					EffClone[i,j].SetActive(false);
 				}
