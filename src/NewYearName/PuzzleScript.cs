@@ -143,7 +143,7 @@ public class PuzzleScript : MonoBehaviour
 		}
 	}
 	//いろんなパネルの開く
-	public void PushPanelOpenButton(int intValue)
+	public void PushPanelOpenButton(int panelNum)
 	{
 		// While a panel is open, isMove is false. This guard stops a second panel from opening on
 		// top of it.
@@ -151,7 +151,7 @@ public class PuzzleScript : MonoBehaviour
 			return;
 
 		//000 //15こまめ
-		if (intValue == 10) 
+		if (panelNum == 10) 
 		{
 			// An already solved puzzle returns before the open sound and before any change to the
 			// panel, isMove or raycast state. Clicks on it do nothing.
@@ -189,7 +189,7 @@ public class PuzzleScript : MonoBehaviour
 			}
 		}
 		//000 //14かんかん
-		if (intValue == 9) 
+		if (panelNum == 9) 
 		{
 			if (LinkChangeRoom.NazoFlag[52] == 1)
 			return;
@@ -212,7 +212,7 @@ public class PuzzleScript : MonoBehaviour
 			}
 		}
 		//000 //13箱
-		if (intValue == 8) 
+		if (panelNum == 8) 
 		{
 			if (LinkChangeRoom.NazoFlag[50] == 1)
 			return;
@@ -238,7 +238,7 @@ public class PuzzleScript : MonoBehaviour
 			}
 		}
 		//000 //12一ほど小さめの箱
-		if (intValue == 7) 
+		if (panelNum == 7) 
 		{
 			if (LinkChangeRoom.NazoFlag[49] == 1)
 			return;
@@ -260,7 +260,7 @@ public class PuzzleScript : MonoBehaviour
 			}
 		}
 		//000 //11notってあるお菓子箱
-		if (intValue == 6) 
+		if (panelNum == 6) 
 		{
 			if (LinkChangeRoom.NazoFlag[47] == 1)
 			return;
@@ -285,7 +285,7 @@ public class PuzzleScript : MonoBehaviour
 			}
 		}
 		//000 //09はんか
-		if (intValue == 5) 
+		if (panelNum == 5) 
 		{
 			if (LinkChangeRoom.NazoFlag[45] == 1)
 			return;
@@ -322,7 +322,7 @@ public class PuzzleScript : MonoBehaviour
 			}
 		}
 		//000 //08頭
-		if (intValue == 4) 
+		if (panelNum == 4) 
 		{
 			if (LinkChangeRoom.NazoFlag[43] == 1)
 			return;
@@ -344,7 +344,7 @@ public class PuzzleScript : MonoBehaviour
 			}	
 		}
 		//000 //07重運
-		if (intValue == 3) 
+		if (panelNum == 3) 
 		{
 			// This panel has two conditions: it stays shut once solved (flag 41), and it stays
 			// shut until flag 40 is nonzero. The other panels only check their own solved flag.
@@ -371,7 +371,7 @@ public class PuzzleScript : MonoBehaviour
 			}	
 		}
 		//000 //03猿
-		if (intValue == 2) 
+		if (panelNum == 2) 
 		{
 			if (LinkChangeRoom.NazoFlag[25] == 1)
 			return;
@@ -393,7 +393,7 @@ public class PuzzleScript : MonoBehaviour
 			}	
 		}
 		//000 //02梅
-		if (intValue == 1) 
+		if (panelNum == 1) 
 		{
 			if (LinkChangeRoom.NazoFlag[7] == 1)
 			return;
@@ -424,7 +424,7 @@ public class PuzzleScript : MonoBehaviour
 			}	
 		}
 		//000 //01刀
-		if (intValue == 0) 
+		if (panelNum == 0) 
 		{
 			if (LinkChangeRoom.NazoFlag[3] == 1)
 				return;
@@ -451,12 +451,12 @@ public class PuzzleScript : MonoBehaviour
 				}
 			}
 		}
-		// These lines run only when none of the branches above returned. An intValue above 10
-		// skips every reset and still tries PanelObj[intValue].
+		// These lines run only when none of the branches above returned. A panelNum above 10
+		// skips every reset and still tries PanelObj[panelNum].
 		PushPuzzleOpenSound ();
 
 		// 開くパネル
-		PanelObj[intValue].SetActive(true);
+		PanelObj[panelNum].SetActive(true);
 		LinkGuiManager.isMove = false;
 
 		//クリック処理をoff
@@ -466,11 +466,11 @@ public class PuzzleScript : MonoBehaviour
 		LinkGuiManager.UIRootObj.SetActive(false);
 	}
 	//いろんなパネルを閉じるボタン
-	public void PushCloseButton(int intValue)
+	public void PushCloseButton(int panelNum)
 	{
 		PushPuzzleCloseSound ();
 		// 閉じるパネル
-		PanelObj[intValue].SetActive(false);
+		PanelObj[panelNum].SetActive(false);
 		LinkGuiManager.isMove = true;
 		
 		//クリック処理をon
@@ -484,7 +484,7 @@ public class PuzzleScript : MonoBehaviour
 		//SE
 		PushPuzzleButtonSound ();
 		
-		// intValue i is the dial index from the button, and it must be below NYKoma.Length. Each
+		// i is the dial index from the button, and it must be below NYKoma.Length. Each
 		// tap moves the dial forward by one and wraps back to 0.
 		NYKoma[i] += 1;
 		// The wrap checks against NYKomaSpriteA.Length for every dial, so dials B to F need at
